@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using System.Security.Policy;
 
 namespace AssemblyPathFinder
 {
@@ -55,7 +54,7 @@ namespace AssemblyPathFinder
                 }
 
                 // Load the requested assembly with no security.
-                thisAssembly = Assembly.Load(assemblyString, (Evidence)null);
+                thisAssembly = Assembly.Load(assemblyString, null);
                 // Return the location of the assembly.
                 rv = thisAssembly.Location;
             }
