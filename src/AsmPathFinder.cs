@@ -30,7 +30,6 @@ namespace AssemblyPathFinder
         public string findLocation(string clsid)
         {
             string rv = null;
-            Assembly thisAssembly = null;
             // Make sure the input string is a GUID.
             Guid testGuid = new Guid(clsid);
             // Open the CLSID section for the registered GUID.
@@ -53,10 +52,8 @@ namespace AssemblyPathFinder
                     return rv;
                 }
 
-                // Load the requested assembly with no security.
-                thisAssembly = Assembly.Load(assemblyString, null);
-                // Return the location of the assembly.
-                rv = thisAssembly.Location;
+                // Load the requested assembly with no security and return its location.
+                rv = Assembly.Load(assemblyString, null).Location;
             }
             return rv;
         }
